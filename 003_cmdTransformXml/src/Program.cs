@@ -34,11 +34,14 @@ namespace cmdTransformXml
             // error throws out of Main.
             var result = Transform(inputUri, stylesheetUri, outputFileName);
             var end = DateTime.Now;
-            // A failed stylesheet leaves the exit code at 0; only a wrong argument count sets it
-            // to 1.
+            // A failed stylesheet sets the exit code to 1, as a wrong argument count does.
             if (result)
             {
                 ShowResult(inputUri, outputFileName, start, end);
+            }
+            else
+            {
+                Environment.ExitCode = 1;
             }
         }
         /// <summary>
