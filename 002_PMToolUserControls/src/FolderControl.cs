@@ -10,6 +10,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevComponents.AdvTree;
 
+using PMTool.Forms;
 using PMTool.Model;
 using PMTool.Properties;
 using Entities;
@@ -505,7 +506,7 @@ namespace PMTool.UserControls
 		/// <param name="e">The <see cref="DevComponents.AdvTree.TreeDragDropEventArgs"/> instance containing the event data.</param>
 		private void advTreeNavigate_BeforeNodeDrop(object sender, DevComponents.AdvTree.TreeDragDropEventArgs e)
 		{
-			DisplayFolder dispOldParent = e.OldParentNode.Tag as DisplayFolder;
+			DisplayFolder dispOldParent = e.OldParentNode?.Tag as DisplayFolder;
 			DisplayFolder dispNewParent = e.NewParentNode.Tag as DisplayFolder;
 
 			if(e.Node.Tag is DisplayFolder)

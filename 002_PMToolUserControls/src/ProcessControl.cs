@@ -18,6 +18,7 @@ using MindFusion.Diagramming.WinForms;
 using DisplayActivity = PMTool.Model.DisplayActivity;
 using DisplayNode = PMTool.Model.DisplayNode;
 using DisplayRelation = PMTool.Model.DisplayRelation;
+using Process = System.Diagnostics.Process;
 using System.IO;
 
 namespace PMTool.UserControls
@@ -701,9 +702,8 @@ namespace PMTool.UserControls
             };
             if (sfd.ShowDialog(this) == DialogResult.OK)
             {
-                // Only "/" is replaced; the chosen path keeps its backslashes, so it stays a valid
-                // Windows path.
-                string file = GetCleanedFilename(sfd.FileName);
+                // The title was cleaned for the dialog; the chosen path is used as it is.
+                string file = sfd.FileName;
                 MindFusion.Diagramming.Export.SvgExporter ex = new MindFusion.Diagramming.Export.SvgExporter();
                 ex.Export(diagram1, file);
                 System.Diagnostics.Process.Start(file);
@@ -718,7 +718,7 @@ namespace PMTool.UserControls
             };
             if (sfd.ShowDialog(this) == DialogResult.OK)
             {
-                string file = GetCleanedFilename(sfd.FileName);
+                string file = sfd.FileName;
                 MindFusion.Diagramming.Export.PdfExporter ex = new MindFusion.Diagramming.Export.PdfExporter();
                 ex.Export(diagram1, file);
                 Process.Start(file);
@@ -733,10 +733,9 @@ namespace PMTool.UserControls
             };
             if (sfd.ShowDialog(this) == DialogResult.OK)
             {
-                string file = GetCleanedFilename(sfd.FileName);
+                string file = sfd.FileName;
                 System.Drawing.Image img = diagram1.CreateImage();
-                // The image is saved to the raw dialog path but opened through the cleaned path;
-                // the two differ only when the name contains "/".
+                // The image is saved to and opened from the chosen path.
                 img.Save(sfd.FileName, System.Drawing.Imaging.ImageFormat.Png);
                 Process.Start(file);
             }
@@ -750,7 +749,7 @@ namespace PMTool.UserControls
             };
             if (sfd.ShowDialog(this) == DialogResult.OK)
             {
-                string file = GetCleanedFilename(sfd.FileName);
+                string file = sfd.FileName;
                 System.Drawing.Image img = diagram1.CreateImage();
                 img.Save(sfd.FileName, System.Drawing.Imaging.ImageFormat.Jpeg);
                 Process.Start(file);
@@ -771,7 +770,7 @@ namespace PMTool.UserControls
             };
             if (sfd.ShowDialog(this) == DialogResult.OK)
             {
-                string file = GetCleanedFilename(sfd.FileName);
+                string file = sfd.FileName;
 
                 string xml = ProcessMgm.GetReport(CurrentProcessId);
 
@@ -811,7 +810,7 @@ namespace PMTool.UserControls
 
             if (sfd.ShowDialog(this) == DialogResult.OK)
             {
-                file = GetCleanedFilename(sfd.FileName);
+                file = sfd.FileName;
                 string xml = ProcessMgm.GetReport(CurrentProcessId);
                 XmlDocument xmlDoc = new XmlDocument();
                 xmlDoc.LoadXml(xml);
@@ -837,7 +836,7 @@ namespace PMTool.UserControls
             }
 
             // This runs only after a confirmed dialog, because the else branch returns; file then
-            // holds the chosen path with "/" replaced by "_".
+            // holds the chosen path.
             using (var outputStream = new FileStream(file, FileMode.Create, FileAccess.Write))
             using (var inputStream = new FileStream(outfofile, FileMode.Open, FileAccess.Read))
             {
@@ -856,7 +855,7 @@ namespace PMTool.UserControls
             };
             if (sfd.ShowDialog(this) == DialogResult.OK)
             {
-                string file = GetCleanedFilename(sfd.FileName);
+                string file = sfd.FileName;
 
                 string xml = ProcessMgm.GetReport(CurrentProcessId);
 
