@@ -118,6 +118,8 @@ namespace PMTool
             // splitContainer1
             // 
             this.splitContainer1.Dock = DockStyle.Fill;
+            this.splitContainer1.FixedPanel = FixedPanel.Panel1;
+            this.splitContainer1.Size = new System.Drawing.Size(1000, 604);
             this.splitContainer1.Name = "splitContainer1";
             this.splitContainer1.Panel1.Controls.Add(this.tabControl1);
             this.splitContainer1.Panel2.Controls.Add(this.processControl);

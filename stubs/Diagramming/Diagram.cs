@@ -20,8 +20,8 @@ namespace MindFusion.Diagramming
         public Diagram()
         {
             Factory = new Factory(this);
-            Nodes = new DiagramNodeCollection(this);
-            Links = new DiagramLinkCollection(this);
+            Nodes = new DiagramItemList<DiagramNode>(this);
+            Links = new DiagramItemList<DiagramLink>(this);
         }
 
         public event EventHandler<NodeEventArgs> NodeSelected;
@@ -39,9 +39,9 @@ namespace MindFusion.Diagramming
 
         public Factory Factory { get; }
 
-        public DiagramNodeCollection Nodes { get; }
+        public DiagramItemList<DiagramNode> Nodes { get; }
 
-        public DiagramLinkCollection Links { get; }
+        public DiagramItemList<DiagramLink> Links { get; }
 
         /// <summary>A new collection of all nodes, then all links.</summary>
         public DiagramItemCollection Items
@@ -261,7 +261,7 @@ namespace MindFusion.Diagramming
         }
     }
 
-    /// <summary>Items of a diagram: adding one puts it in the diagram, removing it takes it (and a node's links) out.</summary>
+    /// <summary>The nodes or links: removing a node also removes its links.</summary>
     public class DiagramItemList<T> : Collection<T> where T : DiagramItem
     {
         readonly Diagram diagram;
@@ -284,20 +284,6 @@ namespace MindFusion.Diagramming
             item.Selected = false;
             base.RemoveItem(index);
             diagram.OnRemoved(item);
-        }
-    }
-
-    public class DiagramNodeCollection : DiagramItemList<DiagramNode>
-    {
-        internal DiagramNodeCollection(Diagram diagram) : base(diagram)
-        {
-        }
-    }
-
-    public class DiagramLinkCollection : DiagramItemList<DiagramLink>
-    {
-        internal DiagramLinkCollection(Diagram diagram) : base(diagram)
-        {
         }
     }
 

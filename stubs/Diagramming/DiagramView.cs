@@ -138,10 +138,7 @@ namespace MindFusion.Diagramming.WinForms
             }
         }
 
-        /// <summary>
-        /// A left press on an end of a selected link starts reattaching it; elsewhere it selects
-        /// the item under it alone and starts a drag (a link from a node, a node on empty space).
-        /// </summary>
+        /// <summary>A left press on a selected link's end starts reattaching it, elsewhere selects the item under it and starts a drag.</summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
             if (editor != null) EndEdit(true);

@@ -20,8 +20,6 @@ namespace MindFusion.Diagramming.Export
             RectangleF b = diagram.Bounds;
             SvgPainter svg = new SvgPainter();
             svg.Add("<svg xmlns=\"http://www.w3.org/2000/svg\" width=\"{2}mm\" height=\"{3}mm\" viewBox=\"{0} {1} {2} {3}\">", b.X, b.Y, b.Width, b.Height);
-            svg.Add("<rect x=\"{0}\" y=\"{1}\" width=\"{2}\" height=\"{3}\" fill=\"{4}\"/>", b.X, b.Y, b.Width, b.Height,
-                SvgPainter.Hex(MindFusion.Drawing.Brush.ColorOf(diagram.BackBrush, Color.White)));
             diagram.Draw(svg);
             svg.Add("</svg>");
             File.WriteAllText(path, svg.Output.ToString(), new UTF8Encoding(false));
@@ -32,7 +30,7 @@ namespace MindFusion.Diagramming.Export
     {
         internal readonly StringBuilder Output = new StringBuilder();
 
-        internal static string Hex(Color c)
+        static string Hex(Color c)
         {
             return string.Format("#{0:X2}{1:X2}{2:X2}", c.R, c.G, c.B);
         }

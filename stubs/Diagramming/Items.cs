@@ -1,7 +1,6 @@
 // Stand-in for the items of MindFusion Diagramming (DiagramItem, DiagramNode, ShapeNode,
-// DiagramLink, Shape, Shapes), with only what PMTool's ProcessControl uses. Document units are
-// millimetres; every shape is kept as a polygon so that the view, the image and both exporters
-// draw it the same way.
+// DiagramLink, Shape, Shapes), with only what PMTool's ProcessControl uses. Units are millimetres;
+// shapes are polygons, drawn alike by the view, the image and the exporters.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -219,7 +218,7 @@ namespace MindFusion.Diagramming
         });
         internal static readonly Dictionary<string, Shape> All = new[] { RoundRect, Decision, Ellipse, Triangle }.ToDictionary(s => s.Id);
 
-        /// <summary>A rectangle whose corners are quarter ellipses of radii rx, ry (an ellipse when they are half the size).</summary>
+        /// <summary>A rectangle with elliptic corners of radii rx, ry.</summary>
         static PointF[] Rounded(RectangleF r, float rx, float ry)
         {
             List<PointF> points = new List<PointF>();
