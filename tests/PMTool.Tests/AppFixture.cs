@@ -126,6 +126,24 @@ namespace PMTool.Tests
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
         }
 
+        /// <summary>Clicks a control's menu item.</summary>
+        protected static void Click(object control, string item)
+        {
+            Get<DevComponents.DotNetBar.ButtonItem>(control, item).RaiseClick();
+        }
+
+        /// <summary>The first node, at any depth, whose text contains text.</summary>
+        protected static DevComponents.AdvTree.Node Find(DevComponents.AdvTree.NodeCollection nodes, string text)
+        {
+            foreach (DevComponents.AdvTree.Node n in nodes)
+            {
+                if (n.Text.Contains(text)) return n;
+                DevComponents.AdvTree.Node found = Find(n.Nodes, text);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
         /// <summary>Calls a private method, such as a control's event handler.</summary>
         protected static void Call(object owner, string name, params object[] args)
         {

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
-using DevComponents.DotNetBar;
 using Entities;
 using MindFusion.Diagramming;
 using MindFusion.Diagramming.WinForms;
@@ -47,8 +46,6 @@ namespace PMTool.Tests
         }
 
         private static ShapeNode Node(Diagram d, string text) => d.Nodes.Cast<ShapeNode>().Single(n => n.Text == text);
-
-        private static void Click(ProcessControl control, string item) => Get<ButtonItem>(control, item).RaiseClick();
 
         /// <summary>
         /// Clicks an export or report item, whose handler ends by opening the written file with

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using DevComponents.AdvTree;
-using DevComponents.DotNetBar;
 using Entities;
 using PMTool.UserControls;
 using Xunit;
@@ -21,19 +20,6 @@ namespace PMTool.Tests
         }
 
         private static AdvTree Tree(FormMain main) => Get<AdvTree>(main.folderControl, "advTreeNavigate");
-
-        private static Node Find(NodeCollection nodes, string text)
-        {
-            foreach (Node n in nodes)
-            {
-                if (n.Text.Contains(text)) return n;
-                Node found = Find(n.Nodes, text);
-                if (found != null) return found;
-            }
-            return null;
-        }
-
-        private static void Click(FolderControl control, string item) => Get<ButtonItem>(control, item).RaiseClick();
 
         [Fact]
         public void ExpandingLoadsSubFoldersAndProcessesAndSelectingAProcessOpensItsDiagram()

@@ -22,11 +22,6 @@ namespace PMTool.Tests
 
         private static string NewName() => "T" + Guid.NewGuid().ToString("N").Substring(0, 6);
 
-        private static Node Find(NodeCollection nodes, string text) =>
-            nodes.FirstOrDefault(n => n.Text == text) ?? nodes.Select(n => Find(n.Nodes, text)).FirstOrDefault(n => n != null);
-
-        private static void Click(object control, string item) => Get<ButtonItem>(control, item).RaiseClick();
-
         [Fact]
         public void ClassTreeShowsTheWholeTreeAndCreatesEditsAndDeletes()
         {
