@@ -138,10 +138,11 @@ namespace MindFusion.Diagramming.WinForms
             }
         }
 
-        /// <summary>A left press on a selected link's end starts reattaching it, elsewhere selects the item under it and starts a drag.</summary>
+        /// <summary>A press focuses the view (for the menu's shortcut keys). A left press on a selected link's end starts reattaching it, elsewhere selects the item under it and starts a drag.</summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
             if (editor != null) EndEdit(true);
+            Focus();
             if (e.Button == MouseButtons.Left && diagram != null)
             {
                 PointF p = ClientToDoc(e.Location);

@@ -177,7 +177,7 @@ namespace DevComponents.DotNetBar
         public static void Show(Control control, string text)
         {
             LastText = text;
-            Label label = new Label { Text = text, AutoSize = true, BackColor = Color.LightYellow, BorderStyle = BorderStyle.FixedSingle, Padding = new Padding(8) };
+            Label label = new Label { Text = text, AutoSize = true, BackColor = Color.LightYellow, BorderStyle = BorderStyle.FixedSingle, Padding = new Padding(8), UseCompatibleTextRendering = true };
             control.Controls.Add(label);
             label.Location = new Point((control.ClientSize.Width - label.Width) / 2, (control.ClientSize.Height - label.Height) / 2);
             label.BringToFront();

@@ -1,5 +1,6 @@
 // Stand-in for the REST server that ClientApi talks to (the real one is not in this repository).
-// It answers every URL the ClientApi services send, keeps its data in memory and is seeded from seed.json.
+// It answers every URL the ClientApi services send, keeps its data in memory and is seeded from seed.json
+// (the actor admin, one root folder, class and actor group, and the lists).
 // Start: dotnet run --project stubs/RestServer -- --urls http://localhost:5080
 using Entities;
 using Microsoft.AspNetCore.Mvc;
@@ -19,6 +20,9 @@ var tokens = new Dictionary<Guid, Guid>();
 var folders = new Table<Folder>();
 var classes = new Table<Class>();
 var groups = new Table<ActorGroup>();
+seed.Folders.ForEach(f => folders.Add(f));
+seed.Classes.ForEach(c => classes.Add(c));
+seed.ActorGroups.ForEach(g => groups.Add(g));
 var processes = new Table<Process>();
 var activities = new Table<Activity>();
 var relations = new Table<ActivityRelation>();

@@ -83,5 +83,5 @@ namespace RestServer
     /// <summary>
     /// The content of seed.json.
     /// </summary>
-    public record Seed(List<ActorExt> Actors, List<RASIC> Rasic, List<Entities.Action> Actions, List<Language> Languages);
+    public record Seed(List<ActorExt> Actors, List<Folder> Folders, List<Class> Classes, List<ActorGroup> ActorGroups, List<RASIC> Rasic, List<Entities.Action> Actions, List<Language> Languages);
 }

@@ -9,7 +9,7 @@ namespace PMTool.Properties
         public static Settings Default { get; } = (Settings)Synchronized(new Settings());
 
         /// <summary>The base URL of the REST server, read by every service when it is made.</summary>
-        [UserScopedSetting]
+        [ApplicationScopedSetting]
         [DefaultSettingValue("http://localhost:5080")]
         public string BaseApiUrl
         {
