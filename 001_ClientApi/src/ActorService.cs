@@ -166,7 +166,8 @@ namespace ClientApi
         public Actor ChangePassword(string loginId, string oldPwd, string newPwd)
         {
             return ConvertJsonToObject(Rest_Put(BaseApiUrl + "/" + Controller
-                 + "/changepassword/" + loginId + "/" + oldPwd + "/" + newPwd),
+                 + "/changepassword/" + Uri.EscapeDataString(loginId) + "/" + Uri.EscapeDataString(oldPwd)
+                 + "/" + Uri.EscapeDataString(newPwd)),
                  typeof(Actor)) as Actor;
         }
 

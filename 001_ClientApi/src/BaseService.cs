@@ -30,9 +30,9 @@ namespace ClientApi
                 var r = client.PutAsync(url, content).Result;
                 if (!r.IsSuccessStatusCode)
                 {
-                    int id = int.Parse(GetResponseHeader(r, "Xims-ErrorCode"));
+                    int.TryParse(GetResponseHeader(r, "Xims-ErrorCode"), out int id);
                     string message = GetResponseHeader(r, "Xims-ErrorMessage");
-                    throw new XimsExeption(id, message);
+                    throw new XimsExeption(id, message == "" ? r.ReasonPhrase : message);
                 }
 
                 return r.Content.ReadAsStringAsync().Result;
@@ -59,9 +59,9 @@ namespace ClientApi
                 var r = client.PostAsync(url, content).Result;
                 if (!r.IsSuccessStatusCode)
                 {
-                    int id = int.Parse(GetResponseHeader(r, "Xims-ErrorCode"));
+                    int.TryParse(GetResponseHeader(r, "Xims-ErrorCode"), out int id);
                     string message = GetResponseHeader(r, "Xims-ErrorMessage");
-                    throw new XimsExeption(id, message);
+                    throw new XimsExeption(id, message == "" ? r.ReasonPhrase : message);
                 }
 
                 return r.Content.ReadAsStringAsync().Result;
@@ -81,9 +81,9 @@ namespace ClientApi
                 var r = client.GetAsync(url).Result;
                 if (!r.IsSuccessStatusCode)
                 {
-                    int id = int.Parse(GetResponseHeader(r, "Xims-ErrorCode"));
+                    int.TryParse(GetResponseHeader(r, "Xims-ErrorCode"), out int id);
                     string message = GetResponseHeader(r, "Xims-ErrorMessage");
-                    throw new XimsExeption(id, message);
+                    throw new XimsExeption(id, message == "" ? r.ReasonPhrase : message);
                 }
 
                 return r.Content.ReadAsStringAsync().Result;
@@ -103,9 +103,9 @@ namespace ClientApi
                 var r = client.DeleteAsync(url).Result;
                 if (!r.IsSuccessStatusCode)
                 {
-                    int id = int.Parse(GetResponseHeader(r, "Xims-ErrorCode"));
+                    int.TryParse(GetResponseHeader(r, "Xims-ErrorCode"), out int id);
                     string message = GetResponseHeader(r, "Xims-ErrorMessage");
-                    throw new XimsExeption(id, message);
+                    throw new XimsExeption(id, message == "" ? r.ReasonPhrase : message);
                 }
 
                 return r.Content.ReadAsStringAsync().Result;
@@ -132,9 +132,9 @@ namespace ClientApi
                 var r = client.PutAsync(url, content).Result;
                 if (!r.IsSuccessStatusCode)
                 {
-                    int id = int.Parse(GetResponseHeader(r, "Xims-ErrorCode"));
+                    int.TryParse(GetResponseHeader(r, "Xims-ErrorCode"), out int id);
                     string message = GetResponseHeader(r, "Xims-ErrorMessage");
-                    throw new XimsExeption(id, message);
+                    throw new XimsExeption(id, message == "" ? r.ReasonPhrase : message);
                 }
 
                 return r.Content.ReadAsStringAsync().Result;
@@ -155,9 +155,9 @@ namespace ClientApi
                 var r = client.PutAsync(url, null).Result;
                 if (!r.IsSuccessStatusCode)
                 {
-                    int id = int.Parse(GetResponseHeader(r, "Xims-ErrorCode"));
+                    int.TryParse(GetResponseHeader(r, "Xims-ErrorCode"), out int id);
                     string message = GetResponseHeader(r, "Xims-ErrorMessage");
-                    throw new XimsExeption(id, message);
+                    throw new XimsExeption(id, message == "" ? r.ReasonPhrase : message);
                 }
 
                 return r.Content.ReadAsStringAsync().Result;
@@ -183,7 +183,7 @@ namespace ClientApi
         /// </summary>
         /// <param name="json">The JSON data.</param>
         /// <param name="type">The class (object) being converted.</param>
-        /// <returns>The converted object or null.</returns>
+        /// <returns>The converted object, or null for an empty body.</returns>
         internal static object ConvertJsonToObject(string json, Type type)
         {
             if ((json == null) || (json == ""))
@@ -194,9 +194,9 @@ namespace ClientApi
             {
                 return JsonSerializer.Deserialize(json, type, jsonOptions);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                return null;
+                throw new XimsExeption(0, ex.Message);
             }
         }
 

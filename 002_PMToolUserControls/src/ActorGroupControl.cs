@@ -171,6 +171,7 @@ namespace PMTool.UserControls
                     // add to node collection
                     selectedNode.Nodes.Add(newNode);
                 }
+                form.Dispose();
             }
         }
 
@@ -188,6 +189,7 @@ namespace PMTool.UserControls
                     // update treeNode display
                     selectedNode.Text = form.Item.Name;
                 }
+                form.Dispose();
             }
         }
 

@@ -119,6 +119,7 @@ namespace PMTool.UserControls
                     // add to node collection
                     selectedNode.Nodes.Add(newNode);
                 }
+                form.Dispose();
             }
         }
 
@@ -138,6 +139,7 @@ namespace PMTool.UserControls
                     // show the same tooltip.
                     selectedNode.Tooltip = form.Item.Description.Trim();
                 }
+                form.Dispose();
             }
         }
 

@@ -114,8 +114,8 @@ namespace PMTool.UserControls
 		/// <summary>
 		/// Builds one folder node and attaches it under currentNode, or at the top level when
 		/// currentNode is null. Its Tag is a DisplayFolder wrapping the Folder, and the handlers
-		/// rely on that to tell folders from processes. Child folders and processes are not added
-		/// here; they load when the node is expanded.
+		/// rely on that to tell folders from processes. Child folders that the Folder already holds
+		/// are added here; the rest and the processes load when the node is expanded.
 		/// </summary>
 		private void ProcessFolder(Entities.Folder parent, Node currentNode)
 		{
@@ -141,6 +141,8 @@ namespace PMTool.UserControls
 			// clears it, and the select handler ignores any node with that text.
 			if (parent.Children.Count < 1)
 				child.Nodes.Add(new Node("dummy"));
+			else
+				parent.Children.ForEach(f => ProcessFolder(f, child));
 		}
 		#endregion
 
@@ -231,6 +233,7 @@ namespace PMTool.UserControls
 					// Update display
 					ProcessFolder(newFolder, newNode);
 				}
+				formFolder.Dispose();
 			}
 			else
 			{
@@ -277,11 +280,15 @@ namespace PMTool.UserControls
 					newNode.Nodes.Add(processNode);
 					try
 					{
-						newNode = processNode;
+						this.advTreeNavigate.SelectedNode = processNode;
 						this.AfterNodeSelect?.Invoke(this, processNode.Tag as DisplayNode);
 					}
-					catch (Exception) { }
+					catch (Exception ex)
+					{
+						MessageBox.Show(this.ParentForm, ex.Message, "PMTool", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					}
 				}
+				formProcess.Dispose();
 			}
 			else
 			{
@@ -312,6 +319,7 @@ namespace PMTool.UserControls
 					selNode.Text = process.Name;
 					AfterNodeSelect?.Invoke(this, selNode.Tag as DisplayNode);
 				}
+				formProcess.Dispose();
 			}
 			else
 			{
@@ -331,6 +339,7 @@ namespace PMTool.UserControls
 							selNode.Text = folder.Name;
 							this.AfterNodeSelect?.Invoke(this, selNode.Tag as DisplayNode);
 						}
+						formFolder.Dispose();
 					}
 				}
 			}
@@ -358,11 +367,13 @@ namespace PMTool.UserControls
 					}
 					selNode.Remove();
 				}
-				catch (Entities.XimsExeption)
+				catch (Entities.XimsExeption ex)
 				{
+					MessageBox.Show(this.ParentForm, $"{ex.Id}: {ex.Message}", "PMTool", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
-				catch (Exception)
+				catch (Exception ex)
 				{
+					MessageBox.Show(this.ParentForm, ex.Message, "PMTool", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 			}
 			else
@@ -507,7 +518,7 @@ namespace PMTool.UserControls
 		private void advTreeNavigate_BeforeNodeDrop(object sender, DevComponents.AdvTree.TreeDragDropEventArgs e)
 		{
 			DisplayFolder dispOldParent = e.OldParentNode?.Tag as DisplayFolder;
-			DisplayFolder dispNewParent = e.NewParentNode.Tag as DisplayFolder;
+			DisplayFolder dispNewParent = e.NewParentNode?.Tag as DisplayFolder;
 
 			if(e.Node.Tag is DisplayFolder)
 			{

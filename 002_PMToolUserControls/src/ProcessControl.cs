@@ -43,6 +43,7 @@ namespace PMTool.UserControls
         public ProcessControl(Theme CurrentTheme)
         {
             InitializeComponent();
+            this.CurrentTheme = CurrentTheme;
         }
 
 
@@ -299,6 +300,7 @@ namespace PMTool.UserControls
                 ActivityMgm.Create(a, CurrentProcessId);
                 sn.Selected = true;
             }
+            form.Dispose();
         }
 
         private void CtxMnuProcessNewDecision_Click(object sender, EventArgs e)
@@ -338,6 +340,7 @@ namespace PMTool.UserControls
                 sn.ToolTip = (a.DisplayNo + Environment.NewLine + a.Description).Trim();
                 ActivityMgm.Create(a, CurrentProcessId);
             }
+            form.Dispose();
         }
 
         private void diagram1_LinkCreated(object sender, LinkEventArgs e)
@@ -487,6 +490,7 @@ namespace PMTool.UserControls
                                 // and needs a subscriber to AfterNodeSelect.
                                 AfterNodeSelect.Invoke(sender, ConvertToDisplayActivity(a));
                             }
+                            form.Dispose();
                             break;
                         }
                     default:
@@ -500,6 +504,7 @@ namespace PMTool.UserControls
                             (item as ShapeNode).ToolTip = (a.DisplayNo + Environment.NewLine + a.Description).Trim();
                             AfterNodeSelect.Invoke(sender, ConvertToDisplayActivity(a));
                         }
+                        form2.Dispose();
                         break;
                 }
             }
@@ -572,6 +577,7 @@ namespace PMTool.UserControls
                 a = ActivityMgm.Create(a, CurrentProcessId);
                 sn.ToolTip = (a.DisplayNo + Environment.NewLine + a.Description).Trim();
             }
+            form.Dispose();
         }
 
         private void CtxNewStart_Click(object sender, EventArgs e)
@@ -734,9 +740,9 @@ namespace PMTool.UserControls
             if (sfd.ShowDialog(this) == DialogResult.OK)
             {
                 string file = sfd.FileName;
-                System.Drawing.Image img = diagram1.CreateImage();
                 // The image is saved to and opened from the chosen path.
-                img.Save(sfd.FileName, System.Drawing.Imaging.ImageFormat.Png);
+                using (System.Drawing.Image img = diagram1.CreateImage())
+                    img.Save(sfd.FileName, System.Drawing.Imaging.ImageFormat.Png);
                 Process.Start(file);
             }
         }
@@ -750,8 +756,8 @@ namespace PMTool.UserControls
             if (sfd.ShowDialog(this) == DialogResult.OK)
             {
                 string file = sfd.FileName;
-                System.Drawing.Image img = diagram1.CreateImage();
-                img.Save(sfd.FileName, System.Drawing.Imaging.ImageFormat.Jpeg);
+                using (System.Drawing.Image img = diagram1.CreateImage())
+                    img.Save(sfd.FileName, System.Drawing.Imaging.ImageFormat.Jpeg);
                 Process.Start(file);
             }
         }

@@ -74,10 +74,11 @@ app.MapPut("actor/reset", ([FromBody] Guid id) =>
     a.Pwd = a.LoginId;
     return Pub(a);
 });
+// The route values come decoded but for an encoded "/", which ASP.NET Core leaves as %2F.
 app.MapPut("actor/changepassword/{loginId}/{oldPwd}/{newPwd}", (string loginId, string oldPwd, string newPwd) =>
 {
-    var a = ByLogin(loginId, oldPwd);
-    a.Pwd = newPwd;
+    var a = ByLogin(loginId.Replace("%2F", "/"), oldPwd.Replace("%2F", "/"));
+    a.Pwd = newPwd.Replace("%2F", "/");
     return Pub(a);
 });
 app.MapGet("actor", () => actors.Rows.Values.Select(a => Pub(a)));

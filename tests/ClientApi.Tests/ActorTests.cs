@@ -45,12 +45,14 @@ namespace ClientApi.Tests
         }
 
         [Fact]
-        public void UnknownIdFailsWithCodeAndMessage()
+        public void UnknownIdAndUnknownRouteFailWithCodeAndMessage()
         {
             var id = Guid.NewGuid();
             var ex = Fails(3, () => Actors.Get(id));
             Assert.Contains(id.ToString(), ex.Message);
             Fails(3, () => new FolderService(Url).Delete(id));
+            // A plain 404 without the error headers.
+            Assert.Equal("Not Found", Fails(0, () => new ActorService(Url + "/none").GetList()).Message);
         }
 
         [Fact]
@@ -58,12 +60,12 @@ namespace ClientApi.Tests
         {
             string login = "user" + Guid.NewGuid().ToString("N");
             var actor = Actors.Create(new ActorExt { Name = "Pat", LoginId = login, Pwd = "old" });
-            Actors.ChangePassword(login, "old", "new");
+            Actors.ChangePassword(login, "old", "new/pw?#1");
             Fails(1, () => Actors.ChangePassword(login, "old", "other"));
-            Assert.Equal(actor.Id, Actors.Login(login, "new").Id);
+            Assert.Equal(actor.Id, Actors.Login(login, "new/pw?#1").Id);
 
             Actors.ResetPassword(actor.Id);
-            Fails(1, () => Actors.Login(login, "new"));
+            Fails(1, () => Actors.Login(login, "new/pw?#1"));
             Assert.Equal(actor.Id, Actors.Login(login, login).Id);
         }
 

@@ -88,6 +88,14 @@ namespace PMTool.Tests
                 Assert.NotEqual(100, view.ZoomFactor);
                 menu["mnuZoomReset"].PerformClick();
                 Assert.Equal(100, view.ZoomFactor);
+
+                // A control made with a theme draws the process with it.
+                var theme = new Theme();
+                using (var themed = new ProcessControl(theme))
+                {
+                    themed.LoadProcess(p.Id, p.Name);
+                    Assert.Same(theme, Get<Diagram>(themed, "diagram1").Theme);
+                }
             });
         }
 

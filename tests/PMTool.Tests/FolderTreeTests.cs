@@ -40,6 +40,10 @@ namespace PMTool.Tests
                 var diagram = Get<MindFusion.Diagramming.Diagram>(main.processControl, "diagram1");
                 Assert.Equal(new[] { "Pack", "Send" }, diagram.Nodes.Select(n => ((MindFusion.Diagramming.ShapeNode)n).Text).OrderBy(t => t));
                 Assert.Single(diagram.Links);
+
+                // A tree handed in whole shows the children it holds.
+                main.folderControl.ProcessFolders(Folders.GetTree());
+                Assert.NotNull(Find(Find(Tree(main).Nodes, root.Name).Nodes, sub.Name));
             });
         }
 
@@ -57,6 +61,7 @@ namespace PMTool.Tests
                 Click(control, "MnuNewFolder");
                 Answer(d => Type(d, "txtName", "Proc"));
                 Click(control, "MnuNewProcess");
+                Assert.Equal("Proc", Tree(main).SelectedNode.Text);
                 Assert.Equal("Child", Folders.GetChildren(root.Id).Single().Name);
                 Assert.Equal("Proc", Processes.GetListByFolder(root.Id).Single().Name);
 
@@ -81,7 +86,7 @@ namespace PMTool.Tests
         }
 
         [Fact]
-        public void DroppingOnAFolderMovesOnTheServerAndOnAProcessIsCancelled()
+        public void DroppingOnAFolderMovesOnTheServerAndOnAProcessOrTheTopIsCancelled()
         {
             Folder from = NewFolder(), to = NewFolder(), moved = NewFolder(from.Id);
             Process p = Processes.Create(new Process { Id = Guid.NewGuid(), Name = "Moving" }, from.Id);
@@ -93,6 +98,7 @@ namespace PMTool.Tests
                 Node processNode = Find(fromNode.Nodes, "Moving");
 
                 Assert.False(tree.DropNode(Find(fromNode.Nodes, moved.Name), processNode));
+                Assert.False(tree.DropNode(toNode, null));
                 Assert.Equal(moved.Id, Folders.GetChildren(from.Id).Single().Id);
 
                 Assert.True(tree.DropNode(Find(fromNode.Nodes, moved.Name), toNode));
