@@ -212,8 +212,8 @@ namespace PMTool.UserControls
 		/// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
 		private void MnuNewFolder_Click(object sender, EventArgs e)
 		{
-			Node newNode = this.advTreeNavigate.SelectedNode;
-			DisplayFolder disFolder = newNode.Tag as DisplayFolder;
+			Node selNode = this.advTreeNavigate.SelectedNode;
+			DisplayFolder disFolder = selNode.Tag as DisplayFolder;
 			if (disFolder != null)
 			{
 				Folder parent = disFolder.Tag as Folder;
@@ -231,7 +231,7 @@ namespace PMTool.UserControls
 					// If Create throws, no node is added and the dialog result is discarded.
 					Folder newFolder = FolderMgm.Create(folder);
 					// Update display
-					ProcessFolder(newFolder, newNode);
+					ProcessFolder(newFolder, selNode);
 				}
 				formFolder.Dispose();
 			}
@@ -248,8 +248,8 @@ namespace PMTool.UserControls
 		/// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
 		private void MnuNewProcess_Click(object sender, EventArgs e)
 		{
-			Node newNode = this.advTreeNavigate.SelectedNode;
-			DisplayFolder disFolder = newNode.Tag as DisplayFolder;
+			Node selNode = this.advTreeNavigate.SelectedNode;
+			DisplayFolder disFolder = selNode.Tag as DisplayFolder;
 			if (disFolder != null)
 			{
 				Folder parentFolder = disFolder.Tag as Folder;
@@ -277,7 +277,7 @@ namespace PMTool.UserControls
 					processNode.Image = Properties.Resources.process16;
 					processNode.Tag = disProc;
 					processNode.Text = disProc.ToString();
-					newNode.Nodes.Add(processNode);
+					selNode.Nodes.Add(processNode);
 					try
 					{
 						this.advTreeNavigate.SelectedNode = processNode;

@@ -189,7 +189,7 @@ namespace PMTool.UserControls
                     sb.AppendLine(string.Format("INSERT INTO ProcessActivity VALUES ('{0}','{1}',{2},{3})", CurrentProcessId, activityid, x, y));
                 }
             }
-            string x2 = sb.ToString();
+            string sql = sb.ToString();
         }
 
         public void Route()
@@ -347,15 +347,13 @@ namespace PMTool.UserControls
         {
             DiagramNode dnDest = e.Link.Destination;
             DiagramNode dnOrig = e.Link.Origin;
-            // aOrig is read from the link's destination and aDest from its origin, and the two are
-            // crossed again when filling OriginId and DestinationId. The stored relation therefore
-            // runs from the link's origin to its destination.
-            Activity aOrig = dnDest.Tag as Activity;
-            Activity aDest = dnOrig.Tag as Activity;
+            // The stored relation runs from the link's origin to its destination.
+            Activity aDest = dnDest.Tag as Activity;
+            Activity aOrig = dnOrig.Tag as Activity;
             ActivityRelation newRel = new ActivityRelation()
             {
-                OriginId = aDest.Id,
-                DestinationId = aOrig.Id,
+                OriginId = aOrig.Id,
+                DestinationId = aDest.Id,
                 ProcessId = CurrentProcessId,
                 Id = Guid.NewGuid()
             };
