@@ -88,7 +88,7 @@ namespace ClientApi
         {
             if (IsLoggedIn)
             {
-                var result = Rest_Put(BaseApiUrl + "/" + Controller + "/logout", CurrentActor);
+                Rest_Put(BaseApiUrl + "/" + Controller + "/logout", CurrentActor);
             }
             Common.Token = null;
             CurrentActor = null;

@@ -93,8 +93,7 @@ namespace PMTool.UserControls
 		#region functions
 		public void PopulateTree()
 		{
-			List<Entities.Folder> theTree = this.FolderMgm.GetRoots();
-			ProcessFolders(theTree);
+			ProcessFolders(this.FolderMgm.GetRoots());
 		}
 
 		/// <summary>Add Tree</summary>

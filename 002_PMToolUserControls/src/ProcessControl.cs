@@ -254,7 +254,6 @@ namespace PMTool.UserControls
 
         private void diagram1_SelectionChanged(object sender, EventArgs e)
         {
-            DiagramItemCollection items = diagram1.Selection.Items;
         }
 
         private void CtxMnuProcessNewActivity_Click(object sender, EventArgs e)
@@ -482,8 +481,8 @@ namespace PMTool.UserControls
                             {
                                 a = form.Item;
                                 a = ActivityMgm.Update(a);
-                                (item as ShapeNode).Tag = a;
-                                (item as ShapeNode).Text = a.Name;
+                                item.Tag = a;
+                                item.Text = a.Name;
                                 // Unlike the selection handlers, this call is not null-conditional
                                 // and needs a subscriber to AfterNodeSelect.
                                 AfterNodeSelect.Invoke(sender, ConvertToDisplayActivity(a));
@@ -497,9 +496,9 @@ namespace PMTool.UserControls
                         {
                             a = form2.Item;
                             a = ActivityMgm.Update(a);
-                            (item as ShapeNode).Tag = a;
-                            (item as ShapeNode).Text = a.Name;
-                            (item as ShapeNode).ToolTip = (a.DisplayNo + Environment.NewLine + a.Description).Trim();
+                            item.Tag = a;
+                            item.Text = a.Name;
+                            item.ToolTip = (a.DisplayNo + Environment.NewLine + a.Description).Trim();
                             AfterNodeSelect.Invoke(sender, ConvertToDisplayActivity(a));
                         }
                         form2.Dispose();
@@ -664,8 +663,8 @@ namespace PMTool.UserControls
                 // the new type even if the service call fails.
                 a.ActivityTypeId = ActivityTypeEnum.Activity;
                 a = ActivityMgm.Update(a);
-                (item as ShapeNode).Tag = a;
-                (item as ShapeNode).Text = a.Name;
+                item.Tag = a;
+                item.Text = a.Name;
                 (item as ShapeNode).Shape = GetShape(a);
             }
         }
@@ -679,8 +678,8 @@ namespace PMTool.UserControls
             {
                 a.ActivityTypeId = ActivityTypeEnum.Decision;
                 a = ActivityMgm.Update(a);
-                (item as ShapeNode).Tag = a;
-                (item as ShapeNode).Text = a.Name;
+                item.Tag = a;
+                item.Text = a.Name;
                 (item as ShapeNode).Shape = GetShape(a);
             }
         }
