@@ -263,6 +263,8 @@ namespace PMTool.UserControls
 				if (formProcess.ShowDialog() == DialogResult.OK)
 				{
 					process = formProcess.Item;
+					// Expanded first: an expand reloads the folder's nodes and would drop the node added below.
+					selNode.Expanded = true;
 					Process newProcess = this.ProcessMgm.Create(process, parentFolder.Id);
 					DisplayProcess disProc = new DisplayProcess()
 					{

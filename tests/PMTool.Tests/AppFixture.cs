@@ -96,6 +96,7 @@ namespace PMTool.Tests
         protected readonly ActivityService Activities;
         protected readonly ActivityRelationService Relations;
         protected readonly string Dir = Path.Combine(Path.GetTempPath(), "pmtool-" + Guid.NewGuid());
+        private static readonly System.Collections.Generic.List<System.Windows.Forms.Timer> answers = new System.Collections.Generic.List<System.Windows.Forms.Timer>();
 
         protected AppTest(AppFixture app)
         {
@@ -115,7 +116,13 @@ namespace PMTool.Tests
                 {
                     main.Show();
                     Application.DoEvents();
-                    body(main);
+                    try { body(main); }
+                    finally
+                    {
+                        // An answer that no dialog took is not left for the next test.
+                        answers.ForEach(t => t.Dispose());
+                        answers.Clear();
+                    }
                 }
             });
         }
@@ -158,6 +165,7 @@ namespace PMTool.Tests
         {
             var captions = new System.Collections.Generic.List<string>();
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            answers.Add(timer);
             timer.Tick += (s, e) =>
             {
                 Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);

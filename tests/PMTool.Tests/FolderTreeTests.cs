@@ -86,6 +86,25 @@ namespace PMTool.Tests
         }
 
         [Fact]
+        public void NewProcessOnAFolderNeverExpandedIsShownOnceAndSelected()
+        {
+            Folder root = NewFolder();
+            Processes.Create(new Process { Id = Guid.NewGuid(), Name = "Old" }, root.Id);
+            WithMain(main =>
+            {
+                Node rootNode = Find(Tree(main).Nodes, root.Name);
+                Tree(main).SelectedNode = rootNode;
+                var errors = new System.Collections.Generic.List<string>();
+                Answer(d => { Type(d, "txtName", "Proc"); errors = Answer(); });
+                Click(main.folderControl, "MnuNewProcess");
+                Assert.Empty(errors);
+                Assert.Same(Find(rootNode.Nodes, "Proc"), Tree(main).SelectedNode);
+                Assert.Equal(new[] { "Old", "Proc" }, rootNode.Nodes.Select(n => n.Text).OrderBy(t => t));
+                Assert.Equal(Processes.GetListByFolder(root.Id).Single(p => p.Name == "Proc").Id, Get<Guid>(main.processControl, "CurrentProcessId"));
+            });
+        }
+
+        [Fact]
         public void DroppingOnAFolderMovesOnTheServerAndOnAProcessOrTheTopIsCancelled()
         {
             Folder from = NewFolder(), to = NewFolder(), moved = NewFolder(from.Id);
